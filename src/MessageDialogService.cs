@@ -1,0 +1,63 @@
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Interop;
+using Google.Hpe.Utils;
+using System.Windows.Threading;
+using System.Windows.Media.Imaging;
+using Google.Play.Games.Service.BattlestarEnvironment.API;
+
+namespace Google.Play.Games.Service.UI;
+
+public class MessageDialogService
+{
+    private readonly Dispatcher _dispatcher;
+    private readonly IBattlestarEnvironment _battlestarEnvironment;
+
+    public MessageDialogService(Dispatcher dispatcher, IBattlestarEnvironment battlestarEnvironment)
+    {
+        _battlestarEnvironment = battlestarEnvironment;
+        _dispatcher = Require.NotNull(dispatcher);
+    }
+
+    /// <summary>
+    /// Runs on the dispatcher thread. The returned task completes only after the modal window
+    /// closes.
+    /// </summary>
+    public async Task<DialogOutcome> ShowDialogAsync(DialogModel model, CancellationToken token)
+    {
+        return await _dispatcher.InvokeAsync(() => ShowMessageDialog(model, token));
+    }
+
+    private DialogOutcome ShowMessageDialog(DialogModel model, CancellationToken token)
+    {
+        var appIcon = _battlestarEnvironment.AppIcon;
+        var viewModel = new MessageDialogViewModel(model)
+        {
+            AppIcon = appIcon != null
+                ? System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(
+                    appIcon.Handle, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions())
+                : null,
+            Title = _battlestarEnvironment.ApplicationNameWithSuffix,
+            ApplicationName = _battlestarEnvironment.ApplicationName
+        };
+        var window = new MessageDialogWindow(viewModel);
+        // Ownership is best effort. If no emulator window is found, Topmost keeps the dialog
+        // visible.
+        WindowUtils.TrySetEmulatorWindowAsOwner(window);
+        // Cancellation closes the window from the dispatcher. The registration is never disposed,
+        // so a token cancelled later still calls Close on the closed window.
+        token.Register(() =>
+        {
+            _dispatcher.Invoke(window.Close);
+        });
+        window.Topmost = true;
+        // A false result after cancellation is reported as Cancelled, not Secondary. Closing the
+        // window by other means gives null, which is also Cancelled.
+        return window.ShowDialog() switch
+        {
+            true => DialogOutcome.Primary,
+            false => token.IsCancellationRequested ? DialogOutcome.Cancelled : DialogOutcome.Secondary,
+            null => DialogOutcome.Cancelled,
+        };
+    }
+}
