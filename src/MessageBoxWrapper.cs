@@ -7,7 +7,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Google.Hpe.Utils;
 using Google.Hpe.Utils.SystemNative;
-using Google.Hpe.Utils.Timing;
 using Google.Play.Games.Logging;
 using Google.Play.Games.Service.BattlestarEnvironment.API;
 using Layout = Google.Play.Games.WpfUtils.Localization.Layout;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Interop;
 using Google.Hpe.Utils;
 using Google.Hpe.Utils.SystemNative;
-using Google.Hpe.Utils.Timing;
 using Google.Play.Games.Logging;
 
 namespace Google.Play.Games.Service.UI
