@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Threading;
 using Google.Hpe.Service.Theme.API;
 using Google.Hpe.Utils;
@@ -78,5 +79,26 @@ public class DialogService : IDialogService
         }
 
         return _saveFileDialogWrapper.ShowSaveFileDialogAsync(context);
+    }
+
+    public void ShowOkDialogSync(string text, MessageBoxImage icon)
+    {
+        if (Enabled)
+        {
+            _messageBoxWrapper.ShowOkDialogSync(text, icon);
+        }
+    }
+
+    public Task ShowOkDialogAsync(string text, MessageBoxImage icon)
+    {
+        return Enabled ? _messageBoxWrapper.ShowOkDialogAsync(text, icon) : Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// Answers false at once when disabled.
+    /// </summary>
+    public Task<bool> ShowYesNoDialogAsync(string text, MessageBoxImage icon, bool isYesDefault)
+    {
+        return Enabled ? _messageBoxWrapper.ShowYesNoDialogAsync(text, icon, isYesDefault) : Task.FromResult(false);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows;
 
 namespace Google.Play.Games.Service.UI;
 
@@ -23,4 +24,10 @@ public interface IDialogService
     Task<DialogOutcome> ShowThemedDialogAsync(DialogModel model, CancellationToken token);
 
     Task<string> ShowSaveFileDialogAsync(SaveFileDialogContext dialogContext);
+
+    void ShowOkDialogSync(string text, MessageBoxImage icon);
+
+    Task ShowOkDialogAsync(string text, MessageBoxImage icon);
+
+    Task<bool> ShowYesNoDialogAsync(string text, MessageBoxImage icon, bool isYesDefault);
 }

@@ -31,7 +31,8 @@ public class MessageDialogService
     private DialogOutcome ShowMessageDialog(DialogModel model, CancellationToken token)
     {
         var appIcon = _battlestarEnvironment.AppIcon;
-        var viewModel = new MessageDialogViewModel(model)
+        // Disposed once the modal window has closed, so the model lets go of the view model.
+        using var viewModel = new MessageDialogViewModel(model)
         {
             AppIcon = appIcon != null
                 ? System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(
@@ -44,19 +45,22 @@ public class MessageDialogService
         // Ownership is best effort. If no emulator window is found, Topmost keeps the dialog
         // visible.
         WindowUtils.TrySetEmulatorWindowAsOwner(window);
-        // Cancellation closes the window from the dispatcher. The registration is never disposed,
-        // so a token cancelled later still calls Close on the closed window.
-        token.Register(() =>
+        // Cancellation closes the window from the dispatcher. The registration is disposed once the
+        // window has closed; the callback only queues Close, so that disposal, which waits for a
+        // running callback, cannot deadlock with it.
+        using var registration = token.Register(() =>
         {
-            _dispatcher.Invoke(window.Close);
+            _dispatcher.InvokeAsync(window.Close);
         });
         window.Topmost = true;
-        // A false result after cancellation is reported as Cancelled, not Secondary. Closing the
-        // window by other means gives null, which is also Cancelled.
+        // A false result is Secondary only when the secondary button closed the window and the token
+        // was not cancelled. Closing the window by other means also gives false, which is Cancelled.
         return window.ShowDialog() switch
         {
             true => DialogOutcome.Primary,
-            false => token.IsCancellationRequested ? DialogOutcome.Cancelled : DialogOutcome.Secondary,
+            false => token.IsCancellationRequested || !window.SecondaryChosen
+                ? DialogOutcome.Cancelled
+                : DialogOutcome.Secondary,
             null => DialogOutcome.Cancelled,
         };
     }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Media.Imaging;
 using Google.Hpe.Utils;
@@ -6,10 +7,10 @@ using Google.Play.Games.WpfUtils.ViewModels;
 namespace Google.Play.Games.Service.UI;
 
 /// <summary>
-/// Copies the model's text and then follows the model's Header and Body changes. It subscribes to
-/// the model and never unsubscribes, so the model keeps this view model alive.
+/// Copies the model's text and then follows the model's Header and Body changes until it is
+/// disposed, which unsubscribes it from the model.
 /// </summary>
-internal class MessageDialogViewModel : BindableBase
+internal class MessageDialogViewModel : BindableBase, IDisposable
 {
     private readonly DialogModel _model;
     private string _header;
@@ -33,19 +34,31 @@ internal class MessageDialogViewModel : BindableBase
     public string? Header
     {
         get => _header;
-        private set => SetProperty(ref _header, value);
+        private set
+        {
+            if (SetProperty(ref _header, value))
+            {
+                RaisePropertyChanged(nameof(HasHeader));
+            }
+        }
     }
 
     /// <summary>
-    /// HasHeader and HasBody hide the text block when its text is null or whitespace. They raise no
-    /// change notification of their own.
+    /// HasHeader and HasBody hide the text block when its text is null or whitespace. Their change
+    /// is raised with their text's.
     /// </summary>
     public bool HasHeader => !string.IsNullOrWhiteSpace(Header);
 
     public string? Body
     {
         get => _body;
-        private set => SetProperty(ref _body, value);
+        private set
+        {
+            if (SetProperty(ref _body, value))
+            {
+                RaisePropertyChanged(nameof(HasBody));
+            }
+        }
     }
 
     public bool HasBody => !string.IsNullOrWhiteSpace(Body);
@@ -59,6 +72,11 @@ internal class MessageDialogViewModel : BindableBase
     public bool HasTitlebar { get; }
 
     public string? ApplicationName { get; init; }
+
+    public void Dispose()
+    {
+        _model.PropertyChanged -= OnPropertyChanged;
+    }
 
     /// <summary>
     /// Only Header and Body are mirrored. Other property names are ignored.

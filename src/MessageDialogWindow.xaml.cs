@@ -13,8 +13,13 @@ public partial class MessageDialogWindow
     }
 
     /// <summary>
-    /// Setting DialogResult closes the modal window. True maps to Primary and false maps to
-    /// Secondary.
+    /// True once the secondary button has closed the window.
+    /// </summary>
+    internal bool SecondaryChosen { get; private set; }
+
+    /// <summary>
+    /// Setting DialogResult closes the modal window. True maps to Primary; false maps to Secondary
+    /// only with SecondaryChosen.
     /// </summary>
     internal void OnPrimaryButtonClick(object sender, RoutedEventArgs e)
     {
@@ -23,6 +28,7 @@ public partial class MessageDialogWindow
 
     internal void OnSecondaryButtonClick(object sender, RoutedEventArgs e)
     {
+        SecondaryChosen = true;
         DialogResult = false;
     }
 

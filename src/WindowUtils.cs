@@ -46,8 +46,8 @@ namespace Google.Play.Games.Service.UI
         }
 
         /// <summary>
-        /// Owner is set only if the handle belongs to a WPF HwndSource in this process. A root
-        /// visual that is not a Window sets Owner to null but still returns true.
+        /// Owner is set, and true returned, only if the handle belongs to a WPF HwndSource in this
+        /// process whose root visual is a Window.
         /// </summary>
         public static bool TrySetEmulatorWindowAsOwner(Window window)
         {
@@ -57,9 +57,9 @@ namespace Google.Play.Games.Service.UI
                 if (handle != IntPtr.Zero)
                 {
                     var source = HwndSource.FromHwnd(handle);
-                    if (source != null)
+                    if (source?.RootVisual is Window owner)
                     {
-                        window.Owner = source.RootVisual as Window;
+                        window.Owner = owner;
                         return true;
                     }
                 }
