@@ -48,7 +48,6 @@ public class CommonSaveFileDialog : IDisposable
         _dialog.FileName = DefaultFileName;
         _dialog.InitialDirectory = DefaultDirectory;
         _dialog.DefaultExt = DefaultExtension;
-        _dialog.AddExtension = !string.IsNullOrEmpty(DefaultExtension);
         _dialog.OverwritePrompt = OverwritePrompt;
         _dialog.AddToRecent = AddToMostRecentlyUsedList;
         var result = owner is null ? _dialog.ShowDialog() : _dialog.ShowDialog(owner);
