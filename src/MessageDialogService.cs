@@ -30,6 +30,12 @@ public class MessageDialogService
 
     private DialogOutcome ShowMessageDialog(DialogModel model, CancellationToken token)
     {
+        // A token cancelled before the dialog is shown answers Cancelled without showing it.
+        if (token.IsCancellationRequested)
+        {
+            return DialogOutcome.Cancelled;
+        }
+
         var appIcon = _battlestarEnvironment.AppIcon;
         // Disposed once the modal window has closed, so the model lets go of the view model.
         using var viewModel = new MessageDialogViewModel(model)

@@ -29,7 +29,7 @@ namespace Google.Play.Games.Service.UI
             {
                 try
                 {
-                    var process = Process.GetProcessById(pid);
+                    using var process = Process.GetProcessById(pid);
                     var processName = process.ProcessName;
                     if (EmulatorName.Equals(processName, StringComparison.InvariantCultureIgnoreCase))
                     {
@@ -46,8 +46,8 @@ namespace Google.Play.Games.Service.UI
         }
 
         /// <summary>
-        /// Owner is set, and true returned, only if the handle belongs to a WPF HwndSource in this
-        /// process whose root visual is a Window.
+        /// Owner is set, and true returned, only when the foreground window is the emulator's. That
+        /// window belongs to another process, so the owner is set by its handle.
         /// </summary>
         public static bool TrySetEmulatorWindowAsOwner(Window window)
         {
@@ -56,12 +56,8 @@ namespace Google.Play.Games.Service.UI
                 var handle = DetermineOwnerWindow();
                 if (handle != IntPtr.Zero)
                 {
-                    var source = HwndSource.FromHwnd(handle);
-                    if (source?.RootVisual is Window owner)
-                    {
-                        window.Owner = owner;
-                        return true;
-                    }
+                    new WindowInteropHelper(window).Owner = handle;
+                    return true;
                 }
             }
             catch (Exception ex)
