@@ -56,7 +56,7 @@ public class MessageBoxWrapper
     public async Task<bool> ShowYesNoDialogAsync(string text, MessageBoxImage icon, bool isYesDefault)
     {
         return await _dispatcher.InvokeAsync(() =>
-            ShowDialog(text, MessageBoxButton.YesNo, icon, (uint)(isYesDefault ? 0 : C.MB_DEFBUTTON2)) == MessageBoxResult.Yes);
+            ShowDialog(text, MessageBoxButton.YesNo, icon, isYesDefault ? 0 : C.MB_DEFBUTTON2) == MessageBoxResult.Yes);
     }
 
     private MessageBoxResult ShowDialog(
@@ -146,7 +146,7 @@ public class MessageBoxWrapper
         _log.Debug($"calling MessageBox with extra flags: {rightToLeftExtraFlag:X}");
         // Passes the raw WPF enum values as user32 flags. Any return code other than OK, Cancel or
         // Yes maps to No.
-        var result = _user32NativeMethods.MessageBox((IntPtr)owner, text, _battlestarEnvironment.ApplicationNameWithSuffix,
+        var result = _user32NativeMethods.MessageBox(owner, text, _battlestarEnvironment.ApplicationNameWithSuffix,
             (uint)buttons | (uint)icon | defaultButton | rightToLeftExtraFlag);
         return result switch
         {
